@@ -143,7 +143,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Menu = 319 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
@@ -213,7 +213,7 @@ namespace UnityEngine
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
 			if (File.Exists(file + ".txt"))
-				return new TextAsset { name = path, text = File.ReadAllText(file + ".txt") };
+				return new TextAsset { text = File.ReadAllText(file + ".txt") };
 			if (File.Exists(file + ".png"))
 				return new Texture { name = path };
 			return null;
