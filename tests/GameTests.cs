@@ -40,11 +40,6 @@ public class GameTests : IDisposable
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
-	static DrawnElement Drawn(string text)
-	{
-		return Player.Drawn(text);
-	}
-
 	static int Count(string text, string part)
 	{
 		return text.Split(part).Length - 1;
@@ -67,16 +62,16 @@ public class GameTests : IDisposable
 		Application.LoadLevel(0);
 		Do("frames 2");
 		Assert.Equal(1, Time.timeScale);
-		Assert.Null(Drawn("END-USER"));
+		Assert.Null(Player.Drawn("END-USER"));
 
 		Start();
 		Do("tap Click");
 		Do("frames");
 		string eula = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "eula.txt"));
-		Assert.Equal(eula, Drawn("This End-User").text);
-		float top = Drawn("This End-User").rect.y;
+		Assert.Equal(eula, Player.Drawn("This End-User").text);
+		float top = Player.Drawn("This End-User").rect.y;
 		Do("touch 400 30");
-		Assert.Equal(top - 30, Drawn("This End-User").rect.y);
+		Assert.Equal(top - 30, Player.Drawn("This End-User").rect.y);
 		Do("tap yes");
 		Assert.Equal(109, PlayerPrefs.GetInt("eulaAccept"));
 
@@ -149,12 +144,12 @@ public class GameTests : IDisposable
 		Assert.Equal(1, source.volume);
 		Assert.Equal(1, PlayerPrefs.GetInt("volume"));
 
-		float right = Drawn("playButton").rect.x;
+		float right = Player.Drawn("playButton").rect.x;
 		Do("tap lHand");
 		Do("frames 30");
 		Assert.Equal("l", PlayerPrefs.GetString("hand"));
-		Assert.True(Drawn("button").rect.x < right);
-		Assert.True(Drawn("settingsButton").rect.x > right);
+		Assert.True(Player.Drawn("button").rect.x < right);
+		Assert.True(Player.Drawn("settingsButton").rect.x > right);
 
 		Do("menu");
 		Do("frames 30");
@@ -175,7 +170,7 @@ public class GameTests : IDisposable
 		Do("tap quitButton");
 		Do("frames");
 		Assert.True(Get<Rigidbody>("ring0").isKinematic);
-		Assert.NotNull(Drawn("Thank you for playing"));
+		Assert.NotNull(Player.Drawn("Thank you for playing"));
 		Do("frames 45");
 		Assert.False(Player.ended);
 		Do("frames 10");
@@ -192,7 +187,7 @@ public class GameTests : IDisposable
 		Do("frames 40");
 		Assert.False(game.GetComponent<ringForces>().enabled);
 		Assert.False(game.GetComponent<hardwareButtons>().enabled);
-		Assert.Equal(Screen.height - 300, Drawn("Quit").rect.y);
+		Assert.Equal(Screen.height - 300, Player.Drawn("Quit").rect.y);
 		Assert.Equal(0, Time.timeScale);
 
 		Do("tap Sound Off");
@@ -217,7 +212,7 @@ public class GameTests : IDisposable
 		Do("tap Quit");
 		Do("frames 30");
 		Assert.True(Player.ended);
-		Assert.NotNull(Drawn("Thank you for playing"));
+		Assert.NotNull(Player.Drawn("Thank you for playing"));
 	}
 
 	[Fact]
@@ -259,7 +254,7 @@ public class GameTests : IDisposable
 		Assert.Equal(0.9524f, Get<Transform>("becken").localScale.x);
 		Assert.Equal(0.9524f, Get<Transform>("basis").localScale.x);
 		Assert.Equal(-0.13609f, Get<Transform>("rampeL").position.x);
-		Assert.Equal((int)(480 / 5.1f), Drawn("button").rect.width);
+		Assert.Equal((int)(480 / 5.1f), Player.Drawn("button").rect.width);
 
 		Accept("768x1024");
 		Assert.Equal(30, Get<Camera>("Main Camera").fieldOfView);
@@ -267,7 +262,7 @@ public class GameTests : IDisposable
 		Assert.Equal(-1.4f, Get<Transform>("renderCam").position.z);
 		Assert.Equal(1.264019f, Get<Transform>("becken").localScale.x);
 		Assert.Equal(0.184122f, Get<Transform>("rampeR").position.x);
-		Assert.Equal(768 / 6, Drawn("button").rect.width);
+		Assert.Equal(768 / 6, Player.Drawn("button").rect.width);
 	}
 
 	[Fact]
@@ -286,18 +281,18 @@ public class GameTests : IDisposable
 		Do("tap green");
 		Do("frames");
 		Assert.Equal(0, source.volume);
-		Assert.NotNull(Drawn("red"));
+		Assert.NotNull(Player.Drawn("red"));
 		Do("tap red");
 		Do("frames");
 		Assert.Equal(1, source.volume);
-		Assert.NotNull(Drawn("green"));
+		Assert.NotNull(Player.Drawn("green"));
 	}
 
 	[Fact]
 	public void IconsPumpPushesTheRingsWithNoLicenceScreen()
 	{
 		Start("480x800", "icons");
-		Assert.Null(Drawn("END-USER"));
+		Assert.Null(Player.Drawn("END-USER"));
 		Do("tap button");
 		Assert.All(Enumerable.Range(0, 6), i => Assert.True(Get<Rigidbody>("ring" + i).velocity.y > 0));
 		Assert.Equal(600, Get<ParticleEmitter>("blubber").maxEmission);
@@ -312,6 +307,6 @@ public class GameTests : IDisposable
 		Do("frames 2");
 		Assert.False(PlayerPrefs.HasKey("eulaAccept"));
 		Assert.Equal(0, Time.timeScale);
-		Assert.NotNull(Drawn("Click this button"));
+		Assert.NotNull(Player.Drawn("Click this button"));
 	}
 }
