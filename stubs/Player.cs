@@ -68,7 +68,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.loaded))
 			{
 				behaviour.loaded = true;
-				Call(behaviour, "Main");
 				Call(behaviour, "Awake");
 			}
 			foreach (MonoBehaviour behaviour in behaviours)

@@ -161,12 +161,15 @@ public class GameTests : IDisposable
 		Assert.Contains("open mailto:info@studio.example?subject=Water Bubble Ring Toss", output.ToString());
 		Assert.Contains("open http://www.studio.example/index.php/Impressum.html", output.ToString());
 
+		Do("tap soundOff");
 		Do("tap resetButton");
 		Do("frames 40");
 		Assert.NotSame(forces, Get<ringForces>("game"));
+		Assert.Equal(0, Get<AudioSource>("game").volume);
 
 		Do("tap settingsButton");
 		Do("frames 30");
+		Assert.NotNull(Player.Drawn("soundOn"));
 		Do("tap quitButton");
 		Do("frames");
 		Assert.True(Get<Rigidbody>("ring0").isKinematic);
@@ -296,6 +299,11 @@ public class GameTests : IDisposable
 		Do("tap button");
 		Assert.All(Enumerable.Range(0, 6), i => Assert.True(Get<Rigidbody>("ring" + i).velocity.y > 0));
 		Assert.Equal(600, Get<ParticleEmitter>("blubber").maxEmission);
+
+		PlayerPrefs.SetInt("volume", 0);
+		Application.LoadLevel(0);
+		Do("frames 2");
+		Assert.Equal(0, Get<AudioSource>("game").volume);
 	}
 
 	[Fact]

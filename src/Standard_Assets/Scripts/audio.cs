@@ -17,9 +17,9 @@ public class audio : MonoBehaviour
 	public virtual void OnGUI () 
 	{		
 		if(GetComponent<AudioSource>().volume == 1)
-			GetComponent<AudioSource>().volume = 0;
+			audioTex = green;
 		else
-			GetComponent<AudioSource>().volume = 1;
+			audioTex = red;
 		
 		if(GUI.Button(new Rect(110, Screen.height- 100, 100, 100), audioTex))
 		{

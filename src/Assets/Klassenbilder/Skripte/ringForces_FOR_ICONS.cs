@@ -74,7 +74,7 @@ public class ringForces_FOR_ICONS : MonoBehaviour {
 		volumeOn="Sound On";
 		volumeOff="Sound Off";
 		volume=volumeOff;
-		audio.volume = 1;
+		audio.volume = PlayerPrefs.GetInt("volume", 1);
 		Time.timeScale=1;
 		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		AdMobAndroid.hideBanner(false); 	//AdMob
@@ -99,7 +99,7 @@ public class ringForces_FOR_ICONS : MonoBehaviour {
 		else
 			handTexture=rHand;
 		
-		if (PlayerPrefs.GetInt("volume")!=0) 	soundButton=soundOn;
+		if (PlayerPrefs.GetInt("volume", 1)==0) 	soundButton=soundOn;
 		else 									soundButton=soundOff;
 	}
 
@@ -120,7 +120,7 @@ public class ringForces_FOR_ICONS : MonoBehaviour {
 	}
 
 	public virtual void Awake() {
-		
+		Main();
 		ButtonPosition();
 		AdMobAndroid.hideBanner(false); 	//AdMob 
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
