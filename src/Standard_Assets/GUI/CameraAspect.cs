@@ -20,15 +20,10 @@ public class CameraAspect : MonoBehaviour
     {
 		if(camera.aspect < 9.0f/16.0f)
 		{
-			float cameraHeight = 0.2468371f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.2468371f;
+			tempPos.z = -1.579433f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.579433f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;
 		}
 	}
 }

@@ -23,85 +23,55 @@ public class CameraAspect1 : MonoBehaviour
 		{
 			camera.fieldOfView = 30.5f;
 			
-			float cameraHeight = 0.21f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.21f;
+			tempPos.z = -1.444f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.444f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;
 		}
 		else if(camera.aspect >= 0.625f && camera.aspect < 0.66f)
 		{
 			camera.fieldOfView = 32;
 			
-			float cameraHeight = 0.204f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.204f;
+			tempPos.z = -1.39f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.39f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;
 		}
 		else if(camera.aspect >= 0.6f && camera.aspect < 0.625f)
 		{
 			camera.fieldOfView = 32.9f;
 			
-			float cameraHeight = 0.197f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.197f;
+			tempPos.z = -1.375417f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.375417f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;	
 		}
 		else if(camera.aspect >= 0.5859f && camera.aspect < 0.6f)
 		{
 			camera.fieldOfView = 33;
 			
-			float cameraHeight = 0.192f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.192f;
+			tempPos.z = -1.4f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.4f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;	
 		}
 		else if(camera.aspect < 0.5859f)
 		{
 			camera.fieldOfView = 33.4f;
 			
-			float cameraHeight = 0.193f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.193f;
+			tempPos.z = -1.388f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.388f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;
 		}
 		else
 		{
 			camera.fieldOfView = 30;
 			
-			float cameraHeight = 0.1923f;
 			Vector3 tempPos = transform.position;
-			tempPos.y = cameraHeight;
+			tempPos.y = 0.1923f;
+			tempPos.z = -1.525f;
 			transform.position = tempPos;
-			
-			float cameraHeightZ = -1.525f;
-			Vector3 tempPos2 = transform.position;
-			tempPos2.z = cameraHeightZ;
-			transform.position = tempPos2;
 		}
 	}
 }

@@ -20,9 +20,8 @@ public class movePumpe : MonoBehaviour
 	public virtual void Awake()
 	{
 		//pos der pumpe auf 0,0,z setzen
-		int x = 0;
 		Vector3 tempPos = transform.position;
-		tempPos.x = x;
+		tempPos.x = 0;
 		transform.position = tempPos;
 	}
 	
@@ -33,24 +32,21 @@ public class movePumpe : MonoBehaviour
 		//if pumpe is in min wanted area
 		if(tilt.x < rampenL.transform.position.x)
 		{
-			float tempPosX = rampenL.transform.position.x;
 			Vector3 tempPos = transform.position;
-			tempPos.x = tempPosX;
+			tempPos.x = rampenL.transform.position.x;
 			transform.position = tempPos;
 		}
 		//if pumpe is in max wanted area
 		else if(tilt.x > rampenR.transform.position.x)
 		{
-			float tempPosX = rampenR.transform.position.x;
 			Vector3 tempPos = transform.position;
-			tempPos.x = tempPosX;
+			tempPos.x = rampenR.transform.position.x;
 			transform.position = tempPos;
 		}
 		else
 		{
-			float tempPosX = tilt.x;
 			Vector3 tempPos = transform.position;
-			tempPos.x = tempPosX;
+			tempPos.x = tilt.x;
 			transform.position = tempPos;	
 		}
 

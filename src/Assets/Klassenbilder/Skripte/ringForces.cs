@@ -141,10 +141,9 @@ public class ringForces : MonoBehaviour {
 			ringArr[i].rigidbody.WakeUp(); //not sleeping rigidbodies
 			ringArr[i].particleEmitter.maxEmission = 150*ringArr[i].rigidbody.velocity.magnitude;
 		}
-		var mySpeed = (tilt.y*.15f);
-		Vector3 particleEmitter = blubber.particleEmitter.worldVelocity;
-		particleEmitter.x = mySpeed;
-		blubber.particleEmitter.worldVelocity = particleEmitter;
+		Vector3 blubberVelocity = blubber.particleEmitter.worldVelocity;
+		blubberVelocity.x = tilt.y*.15f;
+		blubber.particleEmitter.worldVelocity = blubberVelocity;
 	}
 	
 	public virtual void Hand() {

@@ -128,9 +128,8 @@ public class ringForces_FOR_ICONS : MonoBehaviour {
 
 	public virtual void Update() {
 		
-		var tellerR																=				pumpe.transform.position.x;			// TELLER: RIGHT/LEFT
 		var blubberPosition = blubber.transform.position;
-		blubberPosition.x=tellerR;
+		blubberPosition.x=pumpe.transform.position.x;
 		blubber.transform.position = blubberPosition;
 		
 		for (i=0; i<6; i++)

@@ -9,15 +9,13 @@ public class rotateCaustics : MonoBehaviour
 
 	public virtual void Update() 
     {
-		var r = 73 +(7*Input.acceleration.y);
-		var _angles                                                                  =                              transform.eulerAngles;
-		_angles.x = r;
-		transform.eulerAngles = _angles;
+		Vector3 angles = transform.eulerAngles;
+		angles.x = 73 +(7*Input.acceleration.y);
+		transform.eulerAngles = angles;
 		
-		var u = 58.8f +(-7*Input.acceleration.x);
-		var _angles1                                                                  =                              transform.eulerAngles;
-		_angles1.z = u;
-		transform.eulerAngles = _angles1;
+		angles = transform.eulerAngles;
+		angles.z = 58.8f +(-7*Input.acceleration.x);
+		transform.eulerAngles = angles;
 	}
 
 	public virtual void Main () {	}
