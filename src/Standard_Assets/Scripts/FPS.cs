@@ -36,7 +36,7 @@ public class FPS : MonoBehaviour
 		// Zeit-Intervall-Interupt
 		if( timeleft <= 0.0 )
 		{
-			GetComponent<GUIText>().text = string.Empty + (accum/frames).ToString("f2");
+			GetComponent<GUIText>().text = (accum/frames).ToString("f2");
 			
 			timeleft = updateInterval;
 			accum = 0.0f;

@@ -118,7 +118,7 @@ public class menu : MonoBehaviour
 				{
 					((ringForces)(GetComponent(typeof(ringForces)))).enabled = true;
 					
-					((menu)(GetComponent(typeof(menu)))).enabled = false;
+					enabled = false;
 					inOut = false;
 				}
 			}

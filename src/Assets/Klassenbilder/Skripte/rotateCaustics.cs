@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class rotateCaustics : MonoBehaviour 
 {
-    public rotateCaustics()
-    {
-    }
-
 	public virtual void Update() 
     {
 		Vector3 angles = transform.eulerAngles;
@@ -17,6 +13,4 @@ public class rotateCaustics : MonoBehaviour
 		angles.z = 58.8f +(-7*Input.acceleration.x);
 		transform.eulerAngles = angles;
 	}
-
-	public virtual void Main () {	}
 }

@@ -54,9 +54,4 @@ public class thankYou : MonoBehaviour {
 		
 
 	}
-	
-	public void  Main () {
-	
-	
-	}
 }

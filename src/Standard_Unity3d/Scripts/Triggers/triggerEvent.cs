@@ -46,6 +46,4 @@ public class triggerEvent : MonoBehaviour {
     		}	
 
 	}
-	
-	public void  Main (){}
 }

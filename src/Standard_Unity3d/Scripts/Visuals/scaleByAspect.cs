@@ -65,9 +65,4 @@ public class scaleByAspect : MonoBehaviour {
 
 
 	}
-	
-	public void  Main () {
-	
-	
-	}
 }
