@@ -11,7 +11,7 @@ public class menu : MonoBehaviour
 	
 	private float 	hAni, wAni;
 	private bool 	inOut;
-	private float   grHeight, grW;
+	private float   grHeight, groupX;
 	
 	//Actions
 	private bool	resetGame, quitGame, continueGame, quitText;
@@ -145,14 +145,14 @@ public class menu : MonoBehaviour
 		
 		//To Widht
 		if(wAni < w)
-			wAni += ((grW * 2 + 100) / w) * 1600*Time.deltaTime;
+			wAni += ((groupX * 2 + 100) / w) * 1600*Time.deltaTime;
 		else
 		{
 			wAni = w;
 			Time.timeScale = 0;
 		}
 		
-		grW = (w/2)-(wAni/2);
+		groupX = (w/2)-(wAni/2);
 	}
 	
 	//animate menu
@@ -160,8 +160,8 @@ public class menu : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		//To low
-		if(grW > -w)
-			grW -= 1600*Time.deltaTime;
+		if(groupX > -w)
+			groupX -= 1600*Time.deltaTime;
 		else
 		{
 			wAni = 0;
@@ -173,7 +173,7 @@ public class menu : MonoBehaviour
 	public virtual void OnGUI()
 	{	
 		GUI.skin = guiSkin;
-		GUI.BeginGroup(new Rect(grW, hAni, (wAni), grHeight));
+		GUI.BeginGroup(new Rect(groupX, hAni, (wAni), grHeight));
 			//buttons
 		if(GUI.Button(new Rect(wAni/6, 0f, wAni*0.333f, 0.5f*grHeight), "Quit"))
 		{	//quit game
