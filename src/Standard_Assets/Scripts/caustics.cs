@@ -21,9 +21,9 @@ public class caustics : MonoBehaviour
 	//In Local Coroutine-Function Switch the background-shadow for showing the caustics
     public virtual IEnumerator PlayThisMovie() //a local Coroutine-Function -> Jump in the Update at the end to go on at this position
     {
-		for(int ra = 1; ra < 51; ra++)
+		for(int frame = 1; frame < 51; frame++)
 		{	
-			causticsTexture = (Texture)Resources.Load("caustics_" + ra.ToString());
+			causticsTexture = (Texture)Resources.Load("caustics_" + frame.ToString());
 			causticsProjector.SetTexture("_ShadowTex", causticsTexture);
 			yield return new WaitForSeconds(movieSpeed);
 		}
